@@ -12,10 +12,22 @@ namespace BEP_Calculator.Tests
 		readonly StringWriter screen = new StringWriter();
 		readonly Phone phone;
 
+		static readonly string[] Figures = { "ProductionAmountBox=100", "FixedCostBox=1000", "VariableCostBox=500", "PriceBox=15", "TargetSalesBox=10" };
+
 		public PhoneTests()
 		{
 			Console.SetOut(screen);
 			phone = new Phone();
+		}
+
+		string Calculate(string target)
+		{
+			foreach (string figure in Figures)
+			{
+				Input(figure);
+			}
+			Input("TargetSalesBox=" + target);
+			return Input("calculate");
 		}
 
 		// What the phone shows after one line of input.
@@ -65,6 +77,34 @@ namespace BEP_Calculator.Tests
 				Input(box + "=abc");
 			}
 			Assert.Throws<FormatException>(() => phone.Input("calculate"));
+		}
+
+		[Fact]
+		public void CalculateShowsTheResultPage()
+		{
+			Assert.Equal("\nBEP CALCULATOR\nresult\nAmount of units that must be sold to reach Break Even Point is 100 units. Business would you make have good prospects "
+				+ "for the future, with a grace period to achieve Break Even Point of relatively short, ie  0.3333333333333333 months. \n[Back] back\n", Calculate("10"));
+		}
+
+		[Fact]
+		public void EachSpanOfMonthsHasItsRating()
+		{
+			Assert.Contains(" relatively short, ie  6 months. ", Calculate("0.5555555555555556"));
+			Input("back");
+			Assert.Contains(" is not too long, that is  12 months. ", Calculate("0.2777777777777778"));
+			Input("back");
+			Assert.Contains(" is quite long, which is  12.003360941063498 months. ", Calculate("0.2777"));
+		}
+
+		[Fact]
+		public void BackButtonAndBackKeyReturnToTheTypedFigures()
+		{
+			Calculate("10");
+			string shown = Input("tap back") + Input("calculate") + Input("back");
+			foreach (string figure in Figures)
+			{
+				Assert.Equal(2, shown.Split("\n" + figure + "\n").Length - 1);
+			}
 		}
 	}
 }
