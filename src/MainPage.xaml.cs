@@ -77,6 +77,12 @@ namespace BEP_Calculator
 								double varcost = Convert.ToDouble(VariableCostBox.Text);
 								double priceunit = Convert.ToDouble(PriceBox.Text);
 								double selling = Convert.ToDouble(TargetSalesBox.Text);
+								// Below or at the variable cost per unit, no amount of sales reaches Break Even Point.
+								if (priceunit <= varcost / amount)
+								{
+									MessageBox.Show("Price/unit must be more than Variable cost / Amount of production");
+									return;
+								}
 								// Variable cost is spread over the production amount to get a
 								// per-unit cost. For example, fixed 1000, variable 500 over 100
 								// units is 5 per unit, and a price of 15 gives 1000 / (15 - 5) =

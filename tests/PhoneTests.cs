@@ -53,6 +53,11 @@ namespace BEP_Calculator.Tests
 			Input("VariableCostBox=500");
 			string shown = Input("calculate");
 			Assert.StartsWith("Please input Fixed cost\n\nBEP CALCULATOR\nbreak even point\n", shown);
+			Input("FixedCostBox=1000");
+			Input("PriceBox=5");
+			Input("TargetSalesBox=10");
+			shown = Input("calculate");
+			Assert.StartsWith("Price/unit must be more than Variable cost / Amount of production\n\nBEP CALCULATOR\nbreak even point\n", shown);
 		}
 
 		[Fact]
