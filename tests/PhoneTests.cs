@@ -47,7 +47,7 @@ namespace BEP_Calculator.Tests
 		}
 
 		[Fact]
-		public void CalculateNamesTheFirstEmptyBoxAndStaysOnTheMainPage()
+		public void CalculateComputesNothingForAnEmptyBoxOrAPriceAtOrBelowCost()
 		{
 			Input("ProductionAmountBox=100");
 			Input("VariableCostBox=500");
