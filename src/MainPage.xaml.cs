@@ -106,13 +106,11 @@ namespace BEP_Calculator
 									{
 										pot = "Business would you make have quite good prospects, but the time to reach Break Even The point is quite long, which is ";
 									}
-								String bep2 = Convert.ToString(bep);
-								String time2 = Convert.ToString(time);
 							
 							
 								// The keys b, time and pot must match the keys ResultPage reads.
 								// The page shows the values as text and does not parse them.
-								this.NavigationService.Navigate(new Uri("/bep.xaml?b=" + bep2 + "&time=" + time2 + "&pot=" + pot, UriKind.Relative));
+								this.NavigationService.Navigate(new Uri("/bep.xaml?b=" + Convert.ToString(bep) + "&time=" + Convert.ToString(time) + "&pot=" + pot, UriKind.Relative));
 							
 									}
 		}
