@@ -11,14 +11,14 @@ namespace BEP_Calculator
 		{ 
 			base.OnNavigatedTo(e); 
 
-			string bep2;
-			string time2;
+			string bep;
+			string time;
 			string potential;
 			// All three keys must be present. If any is missing, the result text stays empty.
-			if (NavigationContext.QueryString.TryGetValue("b", out bep2) && NavigationContext.QueryString.TryGetValue("time", out time2) && NavigationContext.QueryString.TryGetValue("pot", out potential))
+			if (NavigationContext.QueryString.TryGetValue("b", out bep) && NavigationContext.QueryString.TryGetValue("time", out time) && NavigationContext.QueryString.TryGetValue("pot", out potential))
 			{
-				// time2 is a count of months, so it is followed by "months".
-				this.potention.Text = "Amount of units that must be sold to reach Break Even Point is " + bep2 + " units. " + potential + " " + time2 + " months. ";
+				// time is a count of months, so it is followed by "months".
+				this.potention.Text = "Amount of units that must be sold to reach Break Even Point is " + bep + " units. " + potential + " " + time + " months. ";
 							}
 					} 
 
